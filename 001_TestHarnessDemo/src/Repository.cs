@@ -51,9 +51,9 @@ namespace TestHarnessDemo
     public static bool saveLog(string logString)
     {
       Console.Write("\n");
-      // Characters 18 through 41 of the log text become the file name, so logString must be at
-      // least 42 characters long or Substring throws ArgumentOutOfRangeException.
-      string logName = logString.Substring(18, 24);
+      // Characters 18 through 42 of the log text become the file name, so logString must be at
+      // least 43 characters long or Substring throws ArgumentOutOfRangeException.
+      string logName = logString.Substring(18, 25);
       logName += ".txt";
       string currentPath = System.IO.Path.GetFullPath(@"..\..\..\");
       string testPath = System.IO.Path.Combine(currentPath, "Tests");

@@ -1,0 +1,8 @@
+namespace TestHarnessDemo
+{
+  public interface ITest
+  {
+    bool test();
+    string extraLog();
+  }
+}
