@@ -24,23 +24,23 @@ namespace TestDemo
     {
       bool result = true;
       // Test saveLog and getLog.
-      string ss = "Author Date-time: Kay2020-10-03_02-57-56-PM\r\n" +
-                  "Test driver: TestDriver.dll\r\n" +
-                  "Code tested: CodeToTest.dll\r\n" +
-                  "Results: \r\n" +
-                  "TEST TestRep PASSED.\r\n" +
-                  "comme si comme ca";
-      Repository.saveLog(ss);
+      string logString = "Author Date-time: Kay2020-10-03_02-57-56-PM\r\n" +
+                         "Test driver: TestDriver.dll\r\n" +
+                         "Code tested: CodeToTest.dll\r\n" +
+                         "Results: \r\n" +
+                         "TEST TestRep PASSED.\r\n" +
+                         "comme si comme ca";
+      Repository.saveLog(logString);
       // The file name must match the text after "Author Date-time: " in the saved log plus ".txt";
       // change both together or the lookup misses.
-      string ss2 = Repository.getLog("Kay2020-10-03_02-57-56-PM.txt");
-      if (ss == ss2)
+      string fetchedLog = Repository.getLog("Kay2020-10-03_02-57-56-PM.txt");
+      if (logString == fetchedLog)
       {
         Console.Write("\n  saveLog, getLog works");
         // The first entry has no leading newline, so later entries start with "\n" to keep one
         // outcome per line.
         extraLog_ += "saveLog, getLog works";
-        Console.Write("\n\n  Fetched log:\n{0}", ss2);
+        Console.Write("\n\n  Fetched log:\n{0}", fetchedLog);
       }
       else
       {
