@@ -13,8 +13,7 @@ namespace TestHarnessDemo
       string file = System.IO.Path.Combine(testPath, logName);
       if (isInside(testPath, file) && System.IO.File.Exists(file))
       {
-        string resultLog = System.IO.File.ReadAllText(file);
-        return resultLog;
+        return System.IO.File.ReadAllText(file);
       }
       else
         return "not avaliable";
